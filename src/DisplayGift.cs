@@ -39,9 +39,10 @@ public class DisplayGift : MonoBehaviour
             VFX.SetActive(false);
 
             int minutes = (now - Data.lastGift).Minutes;
-            double seconds = (now - Data.lastGift).TotalSeconds;
+            double seconds = (now - Data.lastGift).Seconds;
 
-            if (seconds >= 60) {
+            //Minutes left, then seconds in the last minute
+            if (minutes < 59) {
                 TimerText.text = (59-minutes)+"m";
             }
             else {

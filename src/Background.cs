@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Background : ScriptableObject 
+{
+    public Sprite sprite;
+}

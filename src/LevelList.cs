@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelList : ScriptableObject 
+{
+    public Level[] list;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ObjectList : ScriptableObject 
+{
+    public ScriptableObject[] list;
+}
