@@ -22,6 +22,7 @@ public static class Scenes {
         classic.theme_name = "Classic";
         night.theme_name = "Night";
         night.id = night.price = 1;
+        classic.preview = night.preview = new Sprite();
         Array.Reverse(night.colors);
         Array.Reverse(night.colors_hex);
         Themes.list = new[] { classic, night };
