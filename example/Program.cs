@@ -1,5 +1,5 @@
-// The program's start, doing the engine's part: it loads the menu, runs the frames and passes on the player's
-// actions from standard input, one a line, printing after each what the player sees.
+// The start, doing the engine's part: it loads the menu, runs frames, passes on stdin's actions, one a line,
+// printing after each what the player sees.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
 public static class Program {
-    //Frames after each action: enough for the game to answer
+    //Frames after an action: enough for the game to answer
     const int FRAMES = 30;
 
     public static void Main () {

@@ -52,8 +52,7 @@ public static class Scenes {
         return level;
     }
 
-    //A GameObject with its components, inactive until Open, wired as a scene file holds it: the shared Match and
-    //level list, and a display's own Text
+    //A GameObject with its components, inactive until Open, wired as a scene: shared Match and levels, own Text
     static T Make<T> (string name, Transform parent = null, params Type[] more) where T : Component {
         var go = new GameObject(name);
         go.SetActive(false);
@@ -166,7 +165,6 @@ public static class Scenes {
         Open(pin.gameObject, center.Coin, center.BorderSlice);
     }
 
-    //The collider, its radius and how far out it is
     static void Circle (Component script, float radius, float offset) {
         var collider = script.GetComponent<Collider2D>();
         collider.radius = radius;

@@ -46,7 +46,7 @@ public class Ads {
             var options = new ShowOptions { resultCallback = result => {
                 OnDone();
             }};
-            Advertisement.Show("rewardedVideo", options);
+            Advertisement.Show(options);
         } else {
             OnDone();
         }

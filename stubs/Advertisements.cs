@@ -12,10 +12,15 @@ public class ShowOptions {
 
 public static class Advertisement {
     public static ShowResult result = ShowResult.Finished;
+    public static string shown;
 
     public static bool isInitialized => true;
     public static bool isSupported => true;
 
     public static bool IsReady (string placementId = null) => true;
-    public static void Show (string placementId, ShowOptions options) => options.resultCallback(result);
+    public static void Show (ShowOptions options) => Show(null, options);
+    public static void Show (string placementId, ShowOptions options) {
+        shown = placementId;
+        options.resultCallback(result);
+    }
 }

@@ -37,5 +37,6 @@ public class StartTests : Scene {
         }
         Ads.Show(() => got = "done");
         Assert.Equal("done", got);
+        Assert.Null(Advertisement.shown);
     }
 }
