@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 public class Ads {
-    public static bool isAvaliable {
+    public static bool isAvailable {
         get {
             return (Advertisement.isInitialized 
                 && Advertisement.isSupported 

@@ -68,7 +68,7 @@ public class Center : MonoBehaviour
     private void SpawnCoins () {
         //Spawn 1 or 2 Coins
         int amount = Random.Range(1,3);
-        float current_view = 360f / amount;
+        float coin_arc = 360f / amount;
         float pin_arc = 360f / Level.obstacles;
 
         for (int i=0; i < amount; i++) {
@@ -77,7 +77,7 @@ public class Center : MonoBehaviour
 
             //Avoid Pins
             do {
-                rot = Random.Range(current_view * i, current_view * (i+1));
+                rot = Random.Range(coin_arc * i, coin_arc * (i+1));
                 round = Mathf.Round(rot / pin_arc) * pin_arc;
 
             } while (rot > round - 12 && rot < round + 12 );

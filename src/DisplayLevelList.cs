@@ -12,9 +12,9 @@ public class DisplayLevelList : MonoBehaviour
 
     private void Display () {
         for (int i=0; i < LevelList.list.Length; i++) {
-            GameObject help = Object.Instantiate(LevelPrefab, new Vector3(0,0,0), transform.rotation, Content);
+            GameObject item = Object.Instantiate(LevelPrefab, new Vector3(0,0,0), transform.rotation, Content);
 
-            LevelUI levelUI = help.GetComponent<LevelUI>();
+            LevelUI levelUI = item.GetComponent<LevelUI>();
 
             levelUI.level_id = LevelList.list[i].id;
         }
