@@ -60,7 +60,7 @@ public class Center : MonoBehaviour
 
         for (int i=0; i < Level.obstacles; i++) {
             Quaternion rot = Quaternion.Euler(0,0, rotation_sum * i);
-            GameObject obj = Instantiate(Pin, transform.position, rot, Obstacles);
+            Instantiate(Pin, transform.position, rot, Obstacles);
         }
 
     }

@@ -8,7 +8,7 @@ public class DisplayBackground : MonoBehaviour
 
     private void Start () {
         //Set current background
-        Background background = (Background)(BackgroundList.list[Game.instance.Data.current_background]);
+        Background background = (Background)BackgroundList.list[Game.instance.Data.current_background];
         BackgroundImage.sprite = background.sprite;
     }
 }

@@ -39,14 +39,14 @@ public class DisplayGift : MonoBehaviour
             VFX.SetActive(false);
 
             int minutes = (now - Data.lastGift).Minutes;
-            double seconds = (now - Data.lastGift).Seconds;
+            int seconds = (now - Data.lastGift).Seconds;
 
             //Minutes left, then seconds in the last minute
             if (minutes < 59) {
                 TimerText.text = (59-minutes)+"m";
             }
             else {
-                TimerText.text = ((int)(59 - seconds))+"s";
+                TimerText.text = (59 - seconds)+"s";
             }
         }
     }

@@ -23,15 +23,14 @@ public class DisplayHeartsTimer : MonoBehaviour
         Game.instance.UpdateHearts();
 
         System.DateTime now = System.DateTime.Now;
-        double total_diff = (now - Data.lastHeart).TotalMinutes;
-        double minutes = (now - Data.lastHeart).Minutes;
-        double seconds = (now - Data.lastHeart).Seconds;
+        int minutes = (now - Data.lastHeart).Minutes;
+        int seconds = (now - Data.lastHeart).Seconds;
 
-        Timer.text = (string.Empty + (int)(4 - minutes) + ":" + FixSecs(seconds));
+        Timer.text = (string.Empty + (4 - minutes) + ":" + FixSecs(seconds));
     }
 
-    private string FixSecs (double secs) {
-        int num = (int)(59 - secs);
+    private string FixSecs (int secs) {
+        int num = 59 - secs;
         return ((num < 10 ? "0" : string.Empty) + num);
     }
 }
